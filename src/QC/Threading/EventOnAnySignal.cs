@@ -1,0 +1,11 @@
+namespace RALNOZA.Utils.QC.Threading
+{
+    /// <summary>
+    /// Holds no members and does nothing.
+    /// </summary>
+    public class EventOnAnySignal
+    {
+        public EventOnAnySignal()
+        { }
+    }
+}
