@@ -13,7 +13,7 @@ namespace RALNOZA.Utils
     /// Base CRUD service for one entity set; subclasses fill extra fields through SetFields after
     /// every read.
     /// </summary>
-    public abstract class Service<context, T> : IService<context, T>
+    public abstract class Service<context, T> : IService<T>
         where context : DbContext
         where T : BaseEntity, new()
     {
@@ -177,6 +177,21 @@ namespace RALNOZA.Utils
                 return _context.SaveChangesAsync();
             }
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// 从数据库重新加载实体
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public virtual Task RefreshAsync(Guid id)
+        {
+            var m = _context.Set<T>().Find(id);
+            if (m == null)
+            {
+                return Task.CompletedTask;
+            }
+            return _context.Entry(m).ReloadAsync();
         }
 
         #endregion

@@ -1,0 +1,9 @@
+namespace RALNOZA.Utils
+{
+    /// <summary>
+    /// 客户
+    /// </summary>
+    public class CustomerDto
+    {
+    }
+}

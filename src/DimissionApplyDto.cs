@@ -1,0 +1,9 @@
+namespace RALNOZA.Utils
+{
+    /// <summary>
+    /// 离职申请
+    /// </summary>
+    public class DimissionApplyDto
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RALNOZA.Utils
+{
+    /// <summary>
+    /// 员工
+    /// </summary>
+    public class EmployeeDto
+    {
+    }
+}
