@@ -111,7 +111,7 @@ namespace RALNOZA.Utils
                     var em = entity as ICache;
 
                     //删除
-                    redisClient.HDel(em.CacheKey);
+                    redisClient.Del(em.CacheKey);
                 }
             }
         }

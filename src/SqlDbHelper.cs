@@ -26,7 +26,8 @@ namespace RALNOZA.Utils
         /// <returns></returns>
         public async static Task<IDataReader> ExecuteReadeAsync(string connString, string strSql, CommandType cmdType = CommandType.Text, params SqlParameter[] sqlParameter)
         {
-            using SqlConnection conn = new(connString);
+            // The connection is left to the reader: disposing the reader closes it.
+            SqlConnection conn = new(connString);
             SqlDataReader reader = null;
             try
             {
@@ -41,13 +42,7 @@ namespace RALNOZA.Utils
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddRange(sqlParameter);
                 }
-                reader = await cmd.ExecuteReaderAsync();
-                reader.Close();
-                reader.Dispose();
-                cmd.Clone();
-                cmd.Dispose();
-                conn.Close();
-                conn.Dispose();
+                reader = await cmd.ExecuteReaderAsync(CommandBehavior.CloseConnection);
             }
             catch
             {
@@ -289,7 +284,9 @@ namespace RALNOZA.Utils
                 conversionType = nullableConverter.UnderlyingType;
             }
             // This throws on values that do not implement IConvertible or cannot be converted.
-            // Enum properties in particular are not converted from ints here.
+            // Enum properties are converted from their numbers with Enum.ToObject.
+            if (conversionType.IsEnum)
+                return Enum.ToObject(conversionType, value);
             return Convert.ChangeType(value, conversionType);
         }
 
