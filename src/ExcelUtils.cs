@@ -407,8 +407,8 @@ namespace RALNOZA.Utils
                 rowCount++;
             }
             MemoryStream ms = new MemoryStream();
+            workbook.Write(ms, true);
             ms.Seek(0, SeekOrigin.Begin);
-            workbook.Write(ms);
 
             return ms;
         }
