@@ -24,8 +24,7 @@ namespace RALNOZA.Utils
         /// <returns></returns>
         public static void CopyTo<Source, Tag> (this Source sourct, Tag tag, bool ignoreId = true, bool ignoreEmpty = false)
         {
-            // The names are matched exactly, so with ignoreId, "Id" is still copied and only "id"
-            // or "ProvidersId" are skipped.
+            // With ignoreId, Id and ProvidersId are skipped; the names are matched ignoring case.
             var notTo = new string[] {"id","ProvidersId" };
             // The source is read by its runtime type, but the target by the static type Tag.
             // Properties that exist only on a derived target class are never written.
@@ -37,7 +36,7 @@ namespace RALNOZA.Utils
                 {
                     if (ignoreId)
                     {
-                        if (notTo.Contains(pTarget.Name))
+                        if (notTo.Contains(pTarget.Name, StringComparer.OrdinalIgnoreCase))
                         {
                             continue;
                         }
