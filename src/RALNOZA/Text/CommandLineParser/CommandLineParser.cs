@@ -51,7 +51,7 @@ namespace RALNOZA.Text.CommandLineParser
                         }
                         else
                         {
-                            if (value.Length > 0)
+                            if (value.Length > 0 && args[j].Trim().Length > 0)
                                 value += " ";
                             // Split with None keeps empty pieces, so extra spaces between words
                             // are dropped by the length check rather than doubled.
