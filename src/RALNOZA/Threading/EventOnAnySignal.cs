@@ -1,4 +1,4 @@
-namespace RALNOZA.Utils.QC.Threading
+namespace RALNOZA.Threading
 {
     /// <summary>
     /// Holds no members and does nothing.
