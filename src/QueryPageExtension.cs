@@ -18,6 +18,11 @@ namespace RALNOZA.Utils
         /// <returns></returns>
         public static PagedResultDto<T> PageBy<T> (this IQueryable<T> query, IPage page) where T : BaseEntity
         {
+            // A PageParam held as IPage (as QueryPageAsync holds it) keeps its time bounds.
+            if (page is PageParam param)
+            {
+                return query.PageBy(param);
+            }
             // The total is counted before ordering and paging, so it covers every matching row,
             // not just this page.
             int total = query.Count();

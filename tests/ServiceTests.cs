@@ -57,6 +57,15 @@ namespace RALNOZA.Tests
         }
 
         [Fact]
+        public async Task QueryPage_KeepsPageParamTimeBounds()
+        {
+            var saved = await SaveStaff("a", "b", "c");
+            var page = await service.QueryPageAsync(new PageParam { SkipCount = 0, MaxResultCount = 10, StartTime = saved[1].CreationTime });
+            Assert.Equal(2, page.TotalCount);
+            Assert.Equal(new[] { "c", "b" }, page.Items.Select(s => s.Name));
+        }
+
+        [Fact]
         public async Task Update_CopiesNonNullValuesAndStampsModification()
         {
             var saved = (await SaveStaff("a"))[0];
