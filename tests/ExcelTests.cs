@@ -190,6 +190,42 @@ namespace RALNOZA.Tests
         }
 
         [Fact]
+        public void Read_LeavesOutFormattedEmptyRowsAtTheEnd()
+        {
+            var workbook = new XSSFWorkbook();
+            var sheet = workbook.CreateSheet("s");
+            var style = workbook.CreateCellStyle();
+            style.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
+            var rows = new[] { new[] { "备注", "数量" }, new[] { "a", "1" }, null, new[] { "b", "2" }, null, null };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < 2; c++)
+                {
+                    var cell = row.CreateCell(c);
+                    if (rows[r] == null) cell.CellStyle = style; else cell.SetCellValue(rows[r][c]);
+                }
+            }
+            var book = new MemoryStream();
+            workbook.Write(book, true);
+            MemoryStream one() => new(book.ToArray());
+
+            var list = ExcelUtils.DataTableToList<Described>(ExcelUtils.ExcelToDataSet(one()));
+            Assert.Equal(new[] { "a", null, "b" }, list.Select(d => d.Remark));
+            Assert.Equal(3, ExcelUtils.ReadExcels(one()).Rows.Count);
+            Assert.Equal(4, new ExcelUtils().ToDataTables(one())[0].Rows.Count);
+        }
+
+        [Fact]
+        public void Read_RepeatedHeaderNamesGetSuffixes()
+        {
+            using var excel = Workbook(("s", new[] { new[] { "备注", "数量", "备注", "备注" }, new[] { "a", "1", "b", "c" } }));
+            var table = ExcelUtils.ReadExcels(excel);
+            Assert.Equal(new[] { "备注", "数量", "备注_1", "备注_2" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal("b", table.Rows[0]["备注_1"]);
+        }
+
+        [Fact]
         public void AttributeIsNull_NamesSpreadsheetRow()
         {
             var rows = new[] { new Described { Remark = "a" }, new Described() };

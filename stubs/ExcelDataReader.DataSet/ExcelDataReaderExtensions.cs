@@ -61,12 +61,24 @@ namespace ExcelDataReader
             var table = new DataTable(name);
             var header = useHeaderRow && rows.Count > 0 ? rows[0] : null;
             var data = header == null ? rows : rows.Skip(1).ToList();
+            // Empty rows at the end of a sheet are left out; an empty row between data rows stays.
+            while (data.Count > 0 && data[^1].All(v => v == null))
+            {
+                data.RemoveAt(data.Count - 1);
+            }
             for (int i = 0; i < fieldCount; i++)
             {
                 var columnName = Convert.ToString(header?[i]);
                 var types = data.Select(r => r[i]).Where(v => v != null).Select(v => v.GetType()).Distinct().ToList();
                 var columnType = useColumnDataType && types.Count == 1 ? types[0] : typeof(object);
-                table.Columns.Add(string.IsNullOrEmpty(columnName) ? $"Column{i}" : columnName, columnType);
+                columnName = string.IsNullOrEmpty(columnName) ? $"Column{i}" : columnName;
+                // A repeated name gets a suffix of its own: 备注, 备注_1, 备注_2…
+                var uniqueName = columnName;
+                for (int n = 1; table.Columns.Contains(uniqueName); n++)
+                {
+                    uniqueName = $"{columnName}_{n}";
+                }
+                table.Columns.Add(uniqueName, columnType);
             }
             foreach (var values in data)
             {
