@@ -53,7 +53,7 @@ namespace RALNOZA.Utils
         /// </summary>
         public static bool IsIDCard(this string idCard)
         {
-            return Regex.IsMatch(idCard, @"^(\d{15}|\d{17}[\dX])$");
+            return Regex.IsMatch(idCard, @"\A([0-9]{15}|[0-9]{17}[0-9X])\z");
         }
 
         public static bool IsNullOrEmpty<T>(this IEnumerable<T> array)

@@ -38,8 +38,11 @@ namespace RALNOZA.Tests
             Assert.Equal("女", IDCardUtils.GetGender("110101900307124"));
             Assert.Null(IDCardUtils.GetGender(""));
             Assert.Null(IDCardUtils.GetGender(null));
-            var ex = Assert.Throws<ALException>(() => IDCardUtils.GetGender("12345"));
-            Assert.Contains("不为15位或18位", ex.Message);
+            foreach (var bad in new[] { "12345", "１１０１０１１９９００３０７１２３３", "110101199003071233\n" })
+            {
+                var ex = Assert.Throws<ALException>(() => IDCardUtils.GetGender(bad));
+                Assert.Contains("不为15位或18位", ex.Message);
+            }
         }
     }
 }
