@@ -48,7 +48,7 @@ namespace RALNOZA.Utils
             {
                 conn.Close();
                 conn.Dispose();
-
+                throw;
             }
             return reader;
         }
@@ -66,8 +66,6 @@ namespace RALNOZA.Utils
         {
             using SqlConnection conn = new(connString);
 
-            // If the query throws, the catch swallows the error and this list is returned, empty
-            // or partly filled.
             List<T> list = new();
             try
             {
@@ -96,8 +94,7 @@ namespace RALNOZA.Utils
                     }
                     while (reader.Read())
                     {
-                        // T needs a public parameterless constructor, or this throws and the whole
-                        // result comes back empty.
+                        // T needs a public parameterless constructor, or this throws.
                         T info = Activator.CreateInstance<T>();
                         foreach (var item in ReflectionHelper.GetProperties(info.GetType(), null))
                         {
@@ -127,6 +124,7 @@ namespace RALNOZA.Utils
             {
                 conn.Close();
                 conn.Dispose();
+                throw;
             }
             return list;
         }
@@ -143,8 +141,6 @@ namespace RALNOZA.Utils
         /// <returns></returns>
         public static async Task<PagedResultDto<T>> ExecuteReadeToPageAsync<T>(string connString, string strSql, IPage page, CommandType cmdType = CommandType.Text, params SqlParameter[] sqlParameter)
         {
-            // These stay at 0 and empty if the query fails. The page then reports zero rows rather
-            // than an error.
             int count = 0;
             List<T> list = new();
             // This is a zero-based page index from integer division. For example, SkipCount 40 and
@@ -174,8 +170,7 @@ namespace RALNOZA.Utils
                     // filled.
                     if (reader.Read())
                     {
-                        // The total must be an int column; a bigint COUNT here throws and the
-                        // catch swallows it.
+                        // The total must be an int column; a bigint COUNT here throws.
                         count = reader.GetInt32(0);
                         if (reader.NextResult())
                         {
@@ -211,6 +206,7 @@ namespace RALNOZA.Utils
             {
                 conn.Close();
                 conn.Dispose();
+                throw;
             }
             // The page size passed here is the requested one, not the number of rows actually
             // read.

@@ -1,4 +1,5 @@
 using System.Data;
+using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using RALNOZA.Utils;
@@ -76,6 +77,15 @@ namespace RALNOZA.Tests
             Assert.Null(list[1].ContractType);
             Assert.Null(list[1].JobName);
             Assert.Null(list[1].Date);
+        }
+
+        [Fact]
+        public async Task SqlDbHelper_ConnectionFailureThrows()
+        {
+            const string refused = "Server=tcp:localhost,1;Connect Timeout=2;Encrypt=false";
+            await Assert.ThrowsAsync<SqlException>(() => SqlDbHelper.ExecuteReadeAsync(refused, "select 1"));
+            await Assert.ThrowsAsync<SqlException>(() => SqlDbHelper.ExecuteReadeToListAsync<Staff>(refused, "select 1"));
+            await Assert.ThrowsAsync<SqlException>(() => SqlDbHelper.ExecuteReadeToPageAsync<Staff>(refused, "select 1", new PageParam { MaxResultCount = 10 }));
         }
 
         [Fact]
