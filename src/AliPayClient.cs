@@ -57,13 +57,14 @@ namespace RALNOZA.Utils
             AliPayDto alipay = null;
             if (!string.IsNullOrWhiteSpace(cardCode))
             {
-                var url = "/combo.png?d=cashier&t=" + cardCode;
+                // The logo comes from the image host, not the card-info host, and is kept as base64.
+                var url = "https://apimg.alipay.com/combo.png?d=cashier&t=" + cardCode;
 
-                var remoteData = await this.httpClient.GetStringAsync(url);
-                if (!string.IsNullOrEmpty(remoteData))
+                var remoteData = await this.httpClient.GetByteArrayAsync(url);
+                if (remoteData.Length > 0)
                 {
                     alipay = new AliPayDto();
-                    alipay.logo = remoteData;
+                    alipay.logo = Convert.ToBase64String(remoteData);
                 }
             }
 
@@ -110,9 +111,8 @@ namespace RALNOZA.Utils
             /// </summary>
             private string GetBankName()
             {
-                // A null bank throws from ContainsKey on a Dictionary, so callers should only read
-                // bankName on validated results.
-                if (Const.BankInfo.ContainsKey(bank))
+                // A null bank, as on a logo result, gives an empty name.
+                if (bank != null && Const.BankInfo.ContainsKey(bank))
                 {
                     return Const.BankInfo[bank];
                 }
@@ -124,8 +124,8 @@ namespace RALNOZA.Utils
             /// <returns></returns>
             private string GetCardTypeName()
             {
-                // Unknown card types yield an empty name rather than an exception.
-                if (Const.CardType.ContainsKey(cardType))
+                // Unknown or null card types yield an empty name rather than an exception.
+                if (cardType != null && Const.CardType.ContainsKey(cardType))
                 {
                     return Const.CardType[cardType];
                 }

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using RALNOZA.Stubs;
 using RALNOZA.Utils;
 
@@ -69,7 +70,9 @@ namespace RALNOZA.Tests
         public async Task BankLogo_ForACodeOnly()
         {
             var client = new AliPayClient(new HttpClient(new CardInfoServiceStandIn()));
-            Assert.False(string.IsNullOrEmpty((await client.GetBankLogoAsync("ICBC")).logo));
+            var logo = await client.GetBankLogoAsync("ICBC");
+            Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, Convert.FromBase64String(logo.logo)[..4]);
+            Assert.Contains("\"bankName\":\"\"", JsonConvert.SerializeObject(logo));
             Assert.Null(await client.GetBankLogoAsync(""));
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the bank-card info service that AliPayClient calls (GET
-// /validateAndCacheCardInfo.json and /combo.png), which cannot be reached from here. It validates
-// a card number by the Luhn check and a small table of card bins, and serves a blank logo.
+// /validateAndCacheCardInfo.json, and /combo.png on the image host apimg.alipay.com), which cannot
+// be reached from here. It validates a card number by the Luhn check and a small table of card
+// bins, and serves a blank logo.
 using System.Net;
 using System.Text;
 using System.Text.Json;
@@ -42,7 +43,7 @@ namespace RALNOZA.Stubs
                 case "/validateAndCacheCardInfo.json":
                     response.Content = new StringContent(JsonSerializer.Serialize(Validate(query["cardNo"] ?? "")), Encoding.UTF8, "application/json");
                     break;
-                case "/combo.png" when !string.IsNullOrEmpty(query["t"]):
+                case "/combo.png" when request.RequestUri.Host == "apimg.alipay.com" && !string.IsNullOrEmpty(query["t"]):
                     response.Content = new ByteArrayContent(BlankPng);
                     break;
                 default:
