@@ -83,6 +83,20 @@ namespace RALNOZA.Tests
             Assert.True(raised.WaitOne(5000));
             Assert.Same(args, received);
 
+            // Reset right after the constructor starts no second waiter; the race is narrow, so
+            // it is tried many times at once.
+            var again = new ManualResetEvent(false);
+            var calls = 0;
+            Parallel.For(0, 1000, _ =>
+            {
+                var reset = new EventOnSignal<EventArgs>(again, args);
+                reset.Reset();
+                reset.EventSignaled += (_, _) => Interlocked.Increment(ref calls);
+            });
+            again.Set();
+            Thread.Sleep(500);
+            Assert.Equal(1000, calls);
+
             using var aborted = new EventOnSignal<EventArgs>(new ManualResetEvent(false), args);
             aborted.Abort();
             Assert.True(aborted.AbortCompleteEvent.WaitOne(5000));

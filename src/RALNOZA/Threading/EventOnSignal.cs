@@ -39,6 +39,7 @@ namespace RALNOZA.Threading
 			if(!waiting)
 			{
 				ResetAbort();
+				waiting = true;
 				Thread thread = new Thread( new ThreadStart( WaitForSignal ) );
 				thread.Start();
 			}
@@ -46,8 +47,6 @@ namespace RALNOZA.Threading
 
 		protected void WaitForSignal()
 		{
-			waiting = true;
-
 			// Index 0 is the watched handle and index 1 is the abort event. When both are set,
 			// WaitAny returns the lowest index.
 			int handle = WaitHandle.WaitAny(new WaitHandle[]{waitHandle, AbortEvent});
