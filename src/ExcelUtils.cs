@@ -194,6 +194,7 @@ namespace RALNOZA.Utils
             for (int i = sheet.FirstRowNum + 1; i <= sheet.LastRowNum; i++)
             {
                 var dataRow = sheet.GetRow(i);
+                if (dataRow == null) continue;
                 T newT = new T();
                 for (int j = 0; j < headerRow.LastCellNum; j++)
                 {

@@ -68,6 +68,7 @@ namespace RALNOZA.Tests
                 var sheet = workbook.CreateSheet(name);
                 for (int r = 0; r < rows.Length; r++)
                 {
+                    if (rows[r] == null) continue;
                     var row = sheet.CreateRow(r);
                     for (int c = 0; c < rows[r].Length; c++)
                     {
@@ -128,6 +129,9 @@ namespace RALNOZA.Tests
             var row = ExcelUtils.ImportExcel<Labelled>(excel).Single();
             Assert.Equal("A1", row.Code);
             Assert.Equal("by display", row.Name);
+
+            using var gap = Workbook(("s", new[] { new[] { "姓名" }, new[] { "张三" }, null, new[] { "李四" } }));
+            Assert.Equal(new[] { "张三", "李四" }, ExcelUtils.ImportExcel<Labelled>(gap).Select(l => l.Name));
         }
 
         [Fact]
