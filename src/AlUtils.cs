@@ -120,11 +120,11 @@ namespace RALNOZA.Utils
         }
 
         /// <summary>
-        /// Also searches QCWxApp only, never QCGZH.
+        /// Searches QCGZH only; returns null when nothing matches.
         /// </summary>
         public static AppSetting GetGzhAppSetting(Guid providerId)
         {
-            return new[] { QCWxApp }.FirstOrDefault(q => q.ProvidersId == providerId);
+            return new[] { QCGZH }.FirstOrDefault(q => q.ProvidersId == providerId);
         }
 
         public static Guid[] GetProviderIds()

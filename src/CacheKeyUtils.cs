@@ -33,8 +33,8 @@ namespace RALNOZA.Utils{
         {
             if (userId != null)
             {
-                // Passing userId without ext throws InvalidOperationException.
-                return $"{TokenKey}:{userId.Value}:{ext.Value}";
+                // Without ext the key ends in ":", the prefix of all of the user's token keys.
+                return $"{TokenKey}:{userId.Value}:{ext}";
             }
             return TokenKey;
         }

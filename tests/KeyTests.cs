@@ -33,7 +33,7 @@ namespace RALNOZA.Tests
             Assert.Equal("RALNOZA.Base.Model.Entity.Users:0f8fad5b-d9cb-469f-a165-70867728950e", CacheKeyUtils.User(id));
             Assert.Equal("Token", CacheKeyUtils.Token());
             Assert.Equal("Token:0f8fad5b-d9cb-469f-a165-70867728950e:2", CacheKeyUtils.Token(id, 2));
-            Assert.Throws<InvalidOperationException>(() => CacheKeyUtils.Token(id));
+            Assert.Equal("Token:0f8fad5b-d9cb-469f-a165-70867728950e:", CacheKeyUtils.Token(id));
             Assert.Equal("0f8fad5bd9cb469fa16570867728950e", id.ToIMAccount());
         }
 
@@ -43,7 +43,7 @@ namespace RALNOZA.Tests
             Assert.Null(AlUtils.GetAppSetting("unknown"));
             var app = AlUtils.GetAppSetting(AlUtils.QCWxApp.AppId.ToLower());
             Assert.Equal((CloudType?)CloudType.起晨小程序, app.CloudType);
-            Assert.Equal(AlUtils.DefaultProvidersId, AlUtils.GetGzhAppSetting(AlUtils.DefaultProvidersId).ProvidersId);
+            Assert.Equal((CloudType?)CloudType.起晨公众号, AlUtils.GetGzhAppSetting(AlUtils.DefaultProvidersId).CloudType);
             Assert.Null(AlUtils.GetGzhAppSetting(Guid.NewGuid()));
             Assert.Equal(new[] { AlUtils.DefaultProvidersId }, AlUtils.GetProviderIds());
             Assert.Equal(CloudType.起晨公众号, AlUtils.QCGZH.CloudType);
