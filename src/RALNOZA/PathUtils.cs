@@ -41,7 +41,7 @@ namespace RALNOZA
             // The Uri round trip resolves ".." and "." parts. For example, C:\a\b plus ..\c.txt
             // gives C:\a\c.txt.
             Uri uri = new Uri(pathToInsert);
-            return ConvertToFilePath(Uri.UnescapeDataString(uri.LocalPath));
+            return ConvertToFilePath(uri.LocalPath);
         }
 
 		/// <summary>
