@@ -108,8 +108,8 @@ namespace RALNOZA.Utils
                 // as allowed. Being allowed wins.
                 if (prop.CanWrite && permissionsField.Contains(field) && !authFileds.Contains(field))
                 {
-                    // A non-nullable value type cannot take null, so SetValue throws. The error is
-                    // swallowed so the rest of the properties are still processed.
+                    // Reflection sets a non-nullable value type to its default (0) for null. Any
+                    // other error is swallowed so the rest of the properties are still processed.
                     try
                     {
                         prop.SetValue(obj, null, null);
@@ -149,8 +149,8 @@ namespace RALNOZA.Utils
                     }
                     else
                     {
-                        // Nothing catches errors here, so a listed non-nullable value-type
-                        // property makes this throw.
+                        // Reflection sets a listed non-nullable value-type property to its
+                        // default (0).
                         prop.SetValue(obj, null, null);
                     }
                 }

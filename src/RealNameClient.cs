@@ -83,8 +83,8 @@ namespace RALNOZA.Utils
         }
 
         /// <summary>
-        /// Three-factor bank card check; unlike the ID check, Success is not consulted, so a null
-        /// Data throws.
+        /// Three-factor bank card check; a failed answer gives the service's message, as in the ID
+        /// check.
         /// </summary>
         public async Task<(bool, string)> BankCardAsync(string idCard, string name, string BankCard)
         {
@@ -94,7 +94,8 @@ namespace RALNOZA.Utils
             var idCardParam = new IdCardParam { name = name, idcard = idCard, bankcard = BankCard };
             var param = ModelExtension.ToUriParam(new { idCardParam.appid, idCardParam.timestamp, idCardParam.sign, idCardParam.name, idCardParam.idcard, idCardParam.bankcard });
             var res = await httpClient.GetStringAsync(url + "?" + param);
-            var result = res.ToObject<ResultDto<IdCardInfoDto>>();
+            var result = res.ToObject<RealNameClientResultDto<IdCardInfoDto>>();
+            if (!result.Success) return (false, result.Msg);
 
             if (result.Data.result == IdCardInfoDtoResult.一致)
             {

@@ -49,6 +49,8 @@ namespace RALNOZA.Tests
             Assert.Equal((false, "银行卡与用户信息不一致"), await client.BankCardAsync(OtherIdCardNo, "李四", "6222021001123456789"));
             Assert.Equal((false, "当前银行卡数据未认证"), await client.BankCardAsync(IdCardNo, "张三", "6222020000000000000"));
             Assert.Equal((false, "当前银行卡已注销"), await client.BankCardAsync(IdCardNo, "张三", "6228480012345678903"));
+            var unsigned = new RealNameClient(new HttpClient(new RealNameServiceStandIn("YOUR_APP_ID", "other")));
+            Assert.Equal((false, "签名错误"), await unsigned.BankCardAsync(IdCardNo, "张三", "6222021001123456789"));
         }
 
         [Fact]
