@@ -94,7 +94,8 @@ namespace RALNOZA.Tests
                 reset.EventSignaled += (_, _) => Interlocked.Increment(ref calls);
             });
             again.Set();
-            Thread.Sleep(500);
+            Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref calls) >= 1000, 5000));
+            Thread.Sleep(200);
             Assert.Equal(1000, calls);
 
             using var aborted = new EventOnSignal<EventArgs>(new ManualResetEvent(false), args);
