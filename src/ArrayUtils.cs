@@ -60,9 +60,9 @@ namespace RALNOZA.Utils
                     // Required fields are matched by their Description text, not by property name.
                     if (!string.IsNullOrEmpty(des) && noEmpty.Contains(des))
                     {
-                        object obj1 = rsProperties[i].GetValue(e);
+                        object value = rsProperties[i].GetValue(e);
                         // Only null fails; empty strings and default values pass.
-                        if (obj1 == null) { throw new ALException($"第{row}行 {des}不能为空", null); }
+                        if (value == null) { throw new ALException($"第{row}行 {des}不能为空", null); }
                     }
                 }
                 row += 1;

@@ -483,17 +483,17 @@ namespace RALNOZA.Utils
                     sheet = workbook.CreateSheet();
                     headerRow = sheet.CreateRow(0);
                 }
-                //创建fecel的行
+                //创建excel的行
                 IRow dataRow = sheet.CreateRow(sheetIndex + 1);
                 //创建正文
-                properties.ForEach((propertie, j) =>
+                properties.ForEach((property, j) =>
                 {
                     //创建表头
                     if (sheetIndex == 0)
                     {
                         var type_attr = (System.ComponentModel.DisplayNameAttribute)Attribute
-                            .GetCustomAttribute(propertie, typeof(System.ComponentModel.DisplayNameAttribute));
-                        var str = propertie.Name;
+                            .GetCustomAttribute(property, typeof(System.ComponentModel.DisplayNameAttribute));
+                        var str = property.Name;
                         if (type_attr != null) str = type_attr.DisplayName;
                         headerRow.CreateCell(j).SetCellValue(str);
                         headerRow.GetCell(j).CellStyle = headStyle;
@@ -504,13 +504,13 @@ namespace RALNOZA.Utils
                     var cell = dataRow.CreateCell(j);
                     cell.CellStyle = contentStyle;
 
-                    var val = propertie.GetValue(it, null);
+                    var val = property.GetValue(it, null);
                     var valStr = val.ObjectToString();
                     // Width is in 1/256 of a character and counts UTF-8 bytes, so a CJK character,
                     // at three bytes, counts as three characters. For example, "abc" gives
                     // (3+1)*256 = 1024.
                     int cellWidth = (Encoding.UTF8.GetBytes(valStr).Length + 1) * 256;
-                    switch (propertie.PropertyType.ToString())
+                    switch (property.PropertyType.ToString())
                     {
                         case "System.DBNull":
                             cell.SetCellValue(string.Empty);

@@ -63,8 +63,8 @@ namespace RALNOZA.Utils
             // A new configuration and mapper are built on every call. Only the direct
             // TSource-to-TDestination map is registered.
             var config = new MapperConfiguration(cfg=> cfg.CreateMap<TSource, TDestination>());
-            var _mapper = config.CreateMapper();
-            return _mapper.Map<TDestination>(source);
+            var mapper = config.CreateMapper();
+            return mapper.Map<TDestination>(source);
         }
 
 
@@ -85,8 +85,8 @@ namespace RALNOZA.Utils
                 return new List<TDestination>();
             }
             var config = new MapperConfiguration(cfg => cfg.CreateMap<TSource, TDestination>());
-            var _mapper = config.CreateMapper();
-            return _mapper.Map<List<TDestination>>(source);
+            var mapper = config.CreateMapper();
+            return mapper.Map<List<TDestination>>(source);
         }
     }
 

@@ -17,20 +17,20 @@ namespace RALNOZA.Utils
         /// </summary>
         /// <typeparam name="Source"></typeparam>
         /// <typeparam name="Tag"></typeparam>
-        /// <param name="sourct"></param>
+        /// <param name="source"></param>
         /// <param name="tag"></param>
         /// <param name="ignoreId">是否忽略ID字段（Update时不会更新Id）</param>
         /// <param name="ignoreEmpty">是否忽略空值</param>
         /// <returns></returns>
-        public static void CopyTo<Source, Tag> (this Source sourct, Tag tag, bool ignoreId = true, bool ignoreEmpty = false)
+        public static void CopyTo<Source, Tag> (this Source source, Tag tag, bool ignoreId = true, bool ignoreEmpty = false)
         {
             // With ignoreId, Id and ProvidersId are skipped; the names are matched ignoring case.
             var notTo = new string[] {"id","ProvidersId" };
             // The source is read by its runtime type, but the target by the static type Tag.
             // Properties that exist only on a derived target class are never written.
-            var soruceType = sourct.GetType();
+            var sourceType = source.GetType();
             var targetType = typeof(Tag);
-            foreach (var pSource in soruceType.GetProperties())
+            foreach (var pSource in sourceType.GetProperties())
             {
                 foreach (var pTarget in targetType.GetProperties())
                 {
@@ -48,9 +48,9 @@ namespace RALNOZA.Utils
                     {
                         // A null source value never overwrites the target, so the target keeps its
                         // current value.
-                        if (pSource.GetValue(sourct)!=null)
+                        if (pSource.GetValue(source)!=null)
                         {
-                            pTarget.SetValue(tag, pSource.GetValue(sourct, null), null);
+                            pTarget.SetValue(tag, pSource.GetValue(source, null), null);
                         }             
                     }
                 }

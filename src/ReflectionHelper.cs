@@ -116,16 +116,16 @@ namespace RALNOZA.Utils
                 }
                 if (columns != null && columns.Length > 0)
                 {
-                    var propList2 = properties.ToList();
+                    var propList = properties.ToList();
                     foreach (var column in columns)
                     {
                         var prop = properties.Where(p => p.Name == column).FirstOrDefault();
                         if (prop != null)
                         {
-                            propList2.Remove(prop);
+                            propList.Remove(prop);
                         }
                     }
-                    properties = propList2.ToArray();
+                    properties = propList.ToArray();
                 }
                 rcolumns = properties?.Select(p => p.Name).ToArray();
             }

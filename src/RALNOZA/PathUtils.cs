@@ -64,7 +64,7 @@ namespace RALNOZA
 				basePath = System.IO.Path.GetDirectoryName(basePath);
 				}
 
-				Uri pathInMousetrap = new Uri(pathToConvert);
+				Uri pathToConvertUri = new Uri(pathToConvert);
 
             Uri basePathUri = null;
             // MakeRelativeUri treats the last segment as a file unless the base ends with a
@@ -78,7 +78,7 @@ namespace RALNOZA
             {
                 basePathUri = new Uri(basePath);
             }
-			Uri relativeUri = basePathUri.MakeRelativeUri(pathInMousetrap);
+			Uri relativeUri = basePathUri.MakeRelativeUri(pathToConvertUri);
 
             // Unescaping turns %20 back into spaces before the separators are switched to
             // backslashes.

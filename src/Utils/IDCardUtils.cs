@@ -21,21 +21,21 @@ namespace RALNOZA.Utils.Utils
             }
             // The ALException carries the rejected number in its message.
             if (!identityCard.IsIDCard()) { throw new ALException($"身份证号：{identityCard} 不为15位或18位", null); }
-            string Str = "";
+            string sequenceCode = "";
             if (identityCard.Length == 18)
             {
                 // For an 18-digit number, characters 15 to 17 are the sequence code; only the last
                 // of them decides gender.
-                Str = identityCard.Substring(14, 3);
+                sequenceCode = identityCard.Substring(14, 3);
             }
             if (identityCard.Length == 15)
             {
                 // For a 15-digit number, characters 13 to 15 are the sequence code.
-                Str = identityCard.Substring(12, 3);
+                sequenceCode = identityCard.Substring(12, 3);
             }
             // An odd sequence code means male and an even one means female. For example, 123 gives
             // "男".
-            return int.Parse(Str) % 2 == 0 ? "女" : "男";
+            return int.Parse(sequenceCode) % 2 == 0 ? "女" : "男";
         }
     }
 }

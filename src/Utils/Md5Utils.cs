@@ -46,11 +46,11 @@ namespace RALNOZA.Utils.Utils
             using HashAlgorithm hashAlg = MD5.Create();
             // Both streams are read from their current positions to the end, and their positions
             // are left there.
-            byte[] s = hashAlg.ComputeHash(stream1);
-            byte[] m = hashAlg.ComputeHash(stream2);
-            string remote_file = BitConverter.ToString(s);
-            string local_file = BitConverter.ToString(m);
-            return remote_file == local_file;
+            byte[] hashBytes1 = hashAlg.ComputeHash(stream1);
+            byte[] hashBytes2 = hashAlg.ComputeHash(stream2);
+            string hash1 = BitConverter.ToString(hashBytes1);
+            string hash2 = BitConverter.ToString(hashBytes2);
+            return hash1 == hash2;
         }
     }
 }
