@@ -35,7 +35,7 @@ namespace RALNOZA.Utils
             // The last chunk may be shorter, e.g. 7 items at size 3 give chunks of 3, 3 and 1; a
             // size of 0 or less throws; the source is enumerated once per chunk.
             return Enumerable.Range(0,
-                    (int)Math.Ceiling(array.Count() / (double)(size)))
+                    (int)Math.Ceiling(array.Count() / (double)size))
                 .Select(x =>
                     array.Skip(x * size).Take(size).ToArray()
                 )

@@ -1,4 +1,3 @@
-using NPinyin;
 using System;
 
 namespace RALNOZA.Utils

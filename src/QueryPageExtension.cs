@@ -37,7 +37,6 @@ namespace RALNOZA.Utils
             // The page index is zero-based, for example SkipCount 40 with MaxResultCount 20 gives
             // 2. A MaxResultCount of 0 throws DivideByZeroException.
             int PageIndex = page.SkipCount / page.MaxResultCount;
-            int TotalPages = (int)Math.Ceiling(total / (decimal)page.MaxResultCount);
 
             return new PagedResultDto<T>(data, total, page.MaxResultCount, PageIndex);
         }
@@ -69,7 +68,6 @@ namespace RALNOZA.Utils
             }
             var data = query.Skip(page.SkipCount).Take(page.MaxResultCount).ToList();
             int PageIndex = page.SkipCount / page.MaxResultCount;
-            int TotalPages = (int)Math.Ceiling(total / (decimal)page.MaxResultCount);
 
             return new PagedResultDto<T>(data, total, page.MaxResultCount, PageIndex);
         }

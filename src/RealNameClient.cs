@@ -67,12 +67,12 @@ namespace RALNOZA.Utils
                 if (result.Data.result == IdCardInfoDtoResult.不一致)
                 {
                     // The service's own description is preferred over the fixed text.
-                    return (false, result.Data.desc ?? ("当前身份证号和姓名不一致"), null);
+                    return (false, result.Data.desc ?? "当前身份证号和姓名不一致", null);
                 }
 
                 if (result.Data.result == IdCardInfoDtoResult.无记录)
                 {
-                    return (false, ("当前身份证号和姓名查询无记录"), null);
+                    return (false, "当前身份证号和姓名查询无记录", null);
                 }
 
                 // Any other result, including 已注销 or null, is a failure with no message.

@@ -38,9 +38,7 @@ namespace RALNOZA.Utils
         /// <returns></returns>
         protected IQueryable<T> GetQuery()
         {
-            var result = _context.Set<T>().AsQueryable();
-
-            return result;
+            return _context.Set<T>().AsQueryable();
         }
 
 

@@ -114,7 +114,6 @@ namespace RALNOZA.Utils
                     reader.Close();
                     reader.Dispose();
                 }
-                cmd.Clone();
                 cmd.Dispose();
                 conn.Close();
                 conn.Dispose();
@@ -196,7 +195,6 @@ namespace RALNOZA.Utils
                     reader.Close();
                     reader.Dispose();
                 }
-                cmd.Clone();
                 cmd.Dispose();
                 conn.Close();
                 conn.Dispose();

@@ -99,7 +99,7 @@ namespace RALNOZA
         public static bool IsNetworkPath(string path)
         {
             // True only for paths starting with two directory separators, as UNC shares do.
-            return path.StartsWith(@"" + Path.DirectorySeparatorChar + Path.DirectorySeparatorChar + "");
+            return path.StartsWith(new string(Path.DirectorySeparatorChar, 2));
         }       
 
         /// <summary>

@@ -40,8 +40,7 @@ namespace RALNOZA.Utils.Utils
         /// <returns></returns>
         public static string GetChineseText(string pinyin)
         {
-            string res = Pinyin.GetChineseText(pinyin);
-            return res;
+            return Pinyin.GetChineseText(pinyin);
         }
 
 

@@ -47,7 +47,7 @@ namespace RALNOZA.Text.CommandLineParser
                         {
                             // Keys are lower-cased. Callers of the indexer and GetValueAsString
                             // must pass lower-case keys.
-                            key = (args[j]).Trim().ToLower();
+                            key = args[j].Trim().ToLower();
                         }
                         else
                         {
@@ -72,8 +72,7 @@ namespace RALNOZA.Text.CommandLineParser
                         if (commandMap[key] is string)
                         {
                             valueList = new ArrayList();
-                            string str = (string)commandMap[key];
-                            valueList.Add(str);
+                            valueList.Add(commandMap[key]);
                         }
                         else
                         {
@@ -107,13 +106,10 @@ namespace RALNOZA.Text.CommandLineParser
         {
             try
             {
-                string commandLine = "";
                 // The words are joined with spaces, so quoting from the original arguments is
                 // lost.
-                commandLine = StringUtils.ConvertTostring(command);
-                Dictionary<string, object> commandMap = new Dictionary<string, object>();
-                commandMap = ParseCommandLineArgument(commandLine);
-                return commandMap;
+                string commandLine = StringUtils.ConvertTostring(command);
+                return ParseCommandLineArgument(commandLine);
             }
             catch (Exception ex)
             {
