@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using System.Text;
 using MoreLinq;
 using NPOI.HSSF.UserModel;
+using NPOI.SS;
 using NPOI.SS.UserModel;
 
 namespace RALNOZA.Utils
@@ -457,8 +458,8 @@ namespace RALNOZA.Utils
             headStyle.Alignment = HorizontalAlignment.Center;
             //填充单元格
             headStyle.FillPattern = FillPattern.SolidForeground;
-            //灰色25%
-            headStyle.FillForegroundColor = 44;
+            //淡蓝色
+            headStyle.FillForegroundColor = IndexedColors.PaleBlue.Index;
             headStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             headStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
             headStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -476,8 +477,8 @@ namespace RALNOZA.Utils
 
             list.ForEach(it =>
             {
-                //每1048575行新建一个sheet
-                if (sheetIndex % 1048575 == 0)
+                //每1048575行新建一个sheet，表头占第一行
+                if (sheetIndex % SpreadsheetVersion.EXCEL2007.LastRowIndex == 0)
                 {
                     sheetIndex = 0;
                     sheet = workbook.CreateSheet();
